@@ -35,6 +35,7 @@ public class AlbumBTs : MonoBehaviour
 		loadAnimation[0]["Background_Fade"].speed = 5;
 		loadAnimation[1]["LoadBox_Fade"].speed = 5;
 		currentAudioPlay = audioPlay.Off;
+		ApllyLanguage();
 	}
 	
 	void Update () 

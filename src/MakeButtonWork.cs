@@ -55,8 +55,9 @@ public class MakeButtonWork : MonoBehaviour
 		// does not duplicate it.
 		if (texturesToChange == null)
 		{
-			Instantiate(texturePrefab, Vector3.zero,Quaternion.identity);
+			Instantiate(texturePrefab, Vector3.zero,Quaternion.identity).name = "TexturesToChange";
 		} 
+		ApllyLanguage();
 		
 		quadTextos[3].material.mainTexture = offButton[0];
 		quadTextos[5].material.mainTexture = offButton[1];
