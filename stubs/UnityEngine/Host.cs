@@ -120,8 +120,11 @@ namespace UnityEngine
 			Application.pending = null;
 		}
 
+		// An object goes once: a child goes with its root, and Destroy may be asked twice.
 		static void DestroyNow(Object obj)
 		{
+			if (obj.destroyed)
+				return;
 			GameObject go = obj as GameObject;
 			if (go == null)
 			{
