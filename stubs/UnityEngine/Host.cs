@@ -120,8 +120,11 @@ namespace UnityEngine
 			Application.pending = null;
 		}
 
+		// An object already gone (a child goes with its parent) is left alone.
 		static void DestroyNow(Object obj)
 		{
+			if (obj.destroyed)
+				return;
 			GameObject go = obj as GameObject;
 			if (go == null)
 			{
