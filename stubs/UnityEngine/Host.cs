@@ -120,8 +120,11 @@ namespace UnityEngine
 			Application.pending = null;
 		}
 
+		// An object already gone (a child of one destroyed before it, or destroyed twice) is skipped.
 		static void DestroyNow(Object obj)
 		{
+			if (obj.destroyed)
+				return;
 			GameObject go = obj as GameObject;
 			if (go == null)
 			{
