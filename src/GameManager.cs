@@ -366,9 +366,8 @@ public class GameManager : MonoBehaviour
         {
             while (scoreDisplay < currScore && gameState != aiState.gameover)
             {
-                // Stepping by 2 can overshoot an odd currScore by one; the loop stops once
-                // scoreDisplay is at or above currScore.
-                scoreDisplay += 2;
+                // Steps by 2 but never past currScore, so an odd total ends on the real score.
+                scoreDisplay = Mathf.Clamp(scoreDisplay + 2, 0, currScore);
                 display[1].text = "Score:\n" + scoreDisplay.ToString();
                 // Interpolates the step delay from scoreSpeed.x at difficulty 0 to scoreSpeed.y at
                 // difficulty 1; e.g. x=0.01, y=0.05, level 0.5 gives 0.03 s.

@@ -122,6 +122,8 @@ namespace UnityEngine
 
 		static void DestroyNow(Object obj)
 		{
+			if (obj.destroyed)
+				return;
 			GameObject go = obj as GameObject;
 			if (go == null)
 			{
