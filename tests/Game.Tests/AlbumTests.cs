@@ -36,18 +36,13 @@ public class AlbumTests : SceneTest
 		return card;
 	}
 
-	static System.Reflection.FieldInfo Global(string name)
-	{
-		return typeof(Zoom).Assembly.GetType("Global").GetField(name);
-	}
-
 	// Help, Menu and Play sit side by side in the bottom tenth.
 	static void Button(int i) { Tap(200 + 200 * i, 50); }
 
 	void Album()
 	{
-		Global("playerID").SetValue(null, -1);
-		Global("playerGandoolaID").SetValue(null, -1);
+		Global.playerID = -1;
+		Global.playerGandoolaID = -1;
 		GameObject holder = Inactive("TexturesToChange");
 		holder.AddComponent<Inicial>().english = holder.AddComponent<ObjGlobal>();
 		holder.GetComponent<ObjGlobal>().textures = new[] { Tex(), Tex(), Tex() };
@@ -181,7 +176,7 @@ public class AlbumTests : SceneTest
 		Host.Run(1);
 		Swipe(600, 400, -100, 0);
 		Button(2);
-		Assert.Equal(-1, Global("playerID").GetValue(null));
+		Assert.Equal(-1, Global.playerID);
 
 		Host.Run(1);
 		Button(0);
@@ -192,8 +187,8 @@ public class AlbumTests : SceneTest
 		Assert.All(bts.AbleDisable, go => Assert.True(go.activeSelf));
 
 		Button(2);
-		Assert.Equal(2, Global("playerID").GetValue(null));
-		Assert.Equal(1, Global("playerGandoolaID").GetValue(null));
+		Assert.Equal(2, Global.playerID);
+		Assert.Equal(1, Global.playerGandoolaID);
 		Host.Run(7.5f);
 		Assert.Null(Application.loadedLevelName);
 		Host.Run(0.6f);
@@ -304,7 +299,7 @@ public class AlbumTests : SceneTest
 		up.transform.localEulerAngles = new Vector3(0, 359.6f, 0);
 		down.transform.localEulerAngles = new Vector3(0, 200, 0);
 		Button(2);
-		Assert.Equal(0, Global("playerID").GetValue(null));
-		Assert.Equal(3, Global("playerGandoolaID").GetValue(null));
+		Assert.Equal(0, Global.playerID);
+		Assert.Equal(3, Global.playerGandoolaID);
 	}
 }
