@@ -12,9 +12,11 @@ using Xunit;
 /// </summary>
 public abstract class SceneTest : IDisposable
 {
+	readonly string prefs;
+
 	protected SceneTest()
 	{
-		string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+		prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
 		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
 		Host.Reset();
 	}
@@ -22,6 +24,7 @@ public abstract class SceneTest : IDisposable
 	// A test fails on any error that the engine logged, as the console would show it.
 	public void Dispose()
 	{
+		File.Delete(prefs);
 		Assert.Empty(UnityEngine.Debug.errors);
 	}
 
