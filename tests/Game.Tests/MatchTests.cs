@@ -12,6 +12,12 @@ public class MatchTests : SceneTest
 	TextMesh Display { get { return s.Manager.display[1]; } }
 	int BricksLeft { get { return s.Bricks.Count(b => b.activeSelf); } }
 
+	// The album's choice, which other tests may have left out of range.
+	public MatchTests()
+	{
+		Global.playerID = Global.playerGandoolaID = 0;
+	}
+
 	// The scene loads; the player taps the difficulty screen's button and waits for the kick-off.
 	void Play()
 	{
