@@ -66,6 +66,22 @@ public class MatchScene
 		return go;
 	}
 
+	// A minion prefab carries both minions; the team message leaves one.
+	public static GameObject MinionPrefab(string name)
+	{
+		GameObject minion = Prefab(name);
+		minion.layer = 9;
+		minion.AddComponent<BoxCollider>();
+		Sound(minion).clip = Clip(0.5f);
+		PlayerMinion player = minion.AddComponent<PlayerMinion>();
+		player.positionLimits = new Vector2(-4, 4);
+		player.touchSpeed = 0.01f;
+		NPCMinion npc = minion.AddComponent<NPCMinion>();
+		npc.positionLimits = new Vector2(-4, 4);
+		npc.followSpeed = new Vector2(1, 3);
+		return minion;
+	}
+
 	static ParticleFX Particles(string name)
 	{
 		GameObject go = Obj(name);
@@ -99,20 +115,7 @@ public class MatchScene
 		m.display = Many(3, i => Text("Display" + i));
 		// One agent and one minion for each of the album's five slots.
 		m.playerPrefabs = m.npcPrefabs = Many(5, i => Prefab("Agent" + i).AddComponent<Agent>().transform);
-		m.minionPrefabs = Many(5, i =>
-		{
-			GameObject minion = Prefab("Minion" + i);
-			minion.layer = 9;
-			minion.AddComponent<BoxCollider>();
-			Sound(minion).clip = Clip(0.5f);
-			PlayerMinion player = minion.AddComponent<PlayerMinion>();
-			player.positionLimits = new Vector2(-4, 4);
-			player.touchSpeed = 0.01f;
-			NPCMinion npc = minion.AddComponent<NPCMinion>();
-			npc.positionLimits = new Vector2(-4, 4);
-			npc.followSpeed = new Vector2(1, 3);
-			return minion.transform;
-		});
+		m.minionPrefabs = Many(5, i => MinionPrefab("Minion" + i).transform);
 		m.agentPortrait = Many(10, Tex);
 		m.taunts = Many(15, i => new[] { "Too slow!", "Is that all?", "My turn now!" }[i % 3]);
 		m.referee = Obj("Referee", null, 5, 0, 0).AddComponent<Agent>().transform;

@@ -16,12 +16,7 @@ public class MinionTests : SceneTest
 	[Fact]
 	public void TeamMessageLeavesTheMatchingMinionAndOnlyThePlayersKickCounts()
 	{
-		GameObject prefab = new GameObject("Minion");
-		Host.Prefab(prefab);
-		prefab.AddComponent<PlayerMinion>().positionLimits = new Vector2(-4, 4);
-		prefab.AddComponent<NPCMinion>().positionLimits = new Vector2(-4, 4);
-		prefab.AddComponent<AudioSource>().clip = Clip(1);
-		Anim(prefab, "EnterField");
+		GameObject prefab = MatchScene.MinionPrefab("Minion");
 		Ball.playerKick = false;
 
 		Transform player = Minion(prefab, "PlayerTeam"), npc = Minion(prefab, "NPCTeam");
@@ -42,15 +37,8 @@ public class MinionTests : SceneTest
 	[Fact]
 	public void MinionsMoveWithTheFingerOrTheBallWithinTheLimits()
 	{
-		GameObject prefab = new GameObject("Minion");
-		Host.Prefab(prefab);
-		var playerMinion = prefab.AddComponent<PlayerMinion>();
-		playerMinion.positionLimits = new Vector2(-4, 4);
-		playerMinion.touchSpeed = 0.01f;
-		var npcMinion = prefab.AddComponent<NPCMinion>();
-		npcMinion.positionLimits = new Vector2(-4, 4);
-		npcMinion.followSpeed = new Vector2(1, 3);
-		Anim(prefab, "EnterField");
+		// The match's minion: limits -4 to 4, touchSpeed 0.01, followSpeed 1 to 3.
+		GameObject prefab = MatchScene.MinionPrefab("Minion");
 		GameObject manager = Inactive("GameManager");
 		GameManager.gameMan = manager.AddComponent<GameManager>();
 		Transform ball = new GameObject("Ball").transform;
