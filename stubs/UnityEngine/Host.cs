@@ -9,6 +9,7 @@ namespace UnityEngine
 	public static class Host
 	{
 		internal static readonly List<Object> toDestroy = new List<Object>();
+		const float frameLength = 1f / 30;
 
 		// A clean scene: no objects, time at zero, no input, and PlayerPrefs read again.
 		public static void Reset()
@@ -43,13 +44,13 @@ namespace UnityEngine
 
 		public static void Run(float seconds)
 		{
-			for (int i = Mathf.RoundToInt(seconds * 30); i > 0; i--)
+			for (int i = Mathf.RoundToInt(seconds / frameLength); i > 0; i--)
 				Frame();
 		}
 
 		public static void Frame()
 		{
-			Time.Advance(1f / 30);
+			Time.Advance(frameLength);
 			foreach (MonoBehaviour mb in Behaviours())
 				if (mb.enabled && !mb.started && mb.gameObject.live)
 				{
@@ -66,7 +67,7 @@ namespace UnityEngine
 						if (c is Animation && ((Animation)c).enabled)
 							((Animation)c).Advance(Time.deltaTime);
 						if (c is AudioSource)
-							((AudioSource)c).Advance(1f / 30);
+							((AudioSource)c).Advance(frameLength);
 					}
 			Call("LateUpdate");
 			foreach (GameObject go in GameObject.all.ToArray())

@@ -51,9 +51,10 @@ namespace UnityEngine
 			map[source] = copy;
 			foreach (Component c in source.components)
 			{
-				Component n = c is Transform ? copy.transform : (Component)Activator.CreateInstance(c.GetType());
+				Component n = copy.transform;
 				if (!(c is Transform))
 				{
+					n = (Component)Activator.CreateInstance(c.GetType());
 					n.go = copy;
 					copy.components.Add(n);
 				}
