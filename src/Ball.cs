@@ -82,11 +82,13 @@ public class Ball : MonoBehaviour
 				particleFX[12].transform.position = other.transform.position + new Vector3(0,0.01f,0);
 				particleFX[12].SendMessage("EmitParticles");										//emite particulas
 				npcMinion.DeactivateOwnBrick(other.transform);							//desativa o pedaco de pedra
-				// Multiplier only grows once playerKick is set; pointsPerGranium was fixed at
-				// KickOff, so a new multiplier applies from the next kick-off.
+				// Multiplier only grows once playerKick is set.
 				if (playerKick){
 					ChangeMultiplier(1);
 				}
+				// Points lerp from brickPoints.x to brickPoints.y by difficulty, times the multiplier,
+				// rounded up: difficulty 0.5 with (10, 20) and multiplier 2 gives 30.
+				pointsPerGranium = Mathf.Ceil(currMultiplier*(GameManager.difficultyLevel*(brickPoints.y - brickPoints.x)+brickPoints.x));
 				gameMan.AddScore((int)pointsPerGranium);										//add pontos
 				HitGranium(new Vector2(0,-1));
 			}
@@ -193,9 +195,6 @@ public class Ball : MonoBehaviour
 	
 	//Funcao que inicia a bola no campo
 	void KickOff(){
-		// Points lerp from brickPoints.x to brickPoints.y by difficulty, times the multiplier,
-		// rounded up: difficulty 0.5 with (10, 20) and multiplier 2 gives 30.
-		pointsPerGranium = Mathf.Ceil(currMultiplier*(GameManager.difficultyLevel*(brickPoints.y - brickPoints.x)+brickPoints.x));
 		standardVelocity = GameManager.difficultyLevel*(defaultVelocity.y - defaultVelocity.x)+defaultVelocity.x;
 		audio.clip = soundFX[0];														
 		audio.volume = soundVolume[0] * GameManager.soundVolume;

@@ -44,6 +44,8 @@ public class Down_Cards_Flip : MonoBehaviour
 							result++;
 						
 						Lock_Unlock.flipCardID = (int)result/2;
+						if(Lock_Unlock.flipCardID == 5)
+							Lock_Unlock.flipCardID = 0;
 
 						// The card turns about X by as many degrees as the finger moved in pixels
 						// this frame.
@@ -62,6 +64,8 @@ public class Down_Cards_Flip : MonoBehaviour
 							result++;
 						
 						Lock_Unlock.flipCardID = (int)result/2;
+						if(Lock_Unlock.flipCardID == 5)
+							Lock_Unlock.flipCardID = 0;
 
 						downCardsToFlip[Lock_Unlock.flipCardID].transform.Rotate(swipe.y , 0 , 0);
 					}

@@ -280,7 +280,13 @@ public class GameManager : MonoBehaviour
         audioSource[0].clip = gameMusic[7]; audioSource[0].volume = audioVolume[7] * soundVolume;   audioSource[0].loop = false;   audioSource[0].Play();
 
         yield return new WaitForSeconds(2);
-        display[1].text = "Score:\n" + currScore.ToString();
+        if (gameState != aiState.gameover)
+        {
+            scoreDisplay = currScore;
+            display[1].text = "Score:\n" + currScore.ToString();
+        }
+        else
+            display[1].text = gameOverMsg;
 
 
         audioSource[0].clip = gameMusic[8]; audioSource[0].volume = audioVolume[8] * soundVolume;   audioSource[0].loop = false;   audioSource[0].Play();
@@ -360,8 +366,8 @@ public class GameManager : MonoBehaviour
 
         audioSource[0].clip = gameMusic[13]; audioSource[0].loop = true; audioSource[0].volume = audioVolume[13] * soundVolume;  audioSource[0].Play();
 
-        // If a taunt is on screen the count-up is skipped, and scoreDisplay stays behind until a
-        // later AddScore runs the tally again.
+        // If a taunt is on screen the count-up is skipped; the taunt shows the real score when
+        // it leaves, and scoreDisplay takes that value.
         if(!isTaunting)
         {
             while (scoreDisplay < currScore && gameState != aiState.gameover)

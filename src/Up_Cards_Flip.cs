@@ -38,9 +38,11 @@ public class Up_Cards_Flip : MonoBehaviour {
 						{
 							id++;
 						}
-						// Yaw near 360 gives step 9, rounded to 10, card 5, so upCardsToFlip needs
-						// six entries or this index runs past the end.
+						// Yaw near 360 gives step 9, rounded to 10, card 5; that is slot 0, so it
+						// wraps to card 0.
 						Lock_Unlock.flipCardID = (int) (id/2);
+						if(Lock_Unlock.flipCardID == 5)
+							Lock_Unlock.flipCardID = 0;
 						// Rotation about X follows the drag size, so faster swipes flip the card
 						// further per frame.
 						upCardsToFlip[Lock_Unlock.flipCardID].transform.Rotate(deltaPosition.y,0,0);
@@ -61,6 +63,8 @@ public class Up_Cards_Flip : MonoBehaviour {
 							id++;
 						}
 						Lock_Unlock.flipCardID = (int) (id/2);
+						if(Lock_Unlock.flipCardID == 5)
+							Lock_Unlock.flipCardID = 0;
 						upCardsToFlip[Lock_Unlock.flipCardID	].transform.Rotate(deltaPosition.y,0,0);
 					}
 				}

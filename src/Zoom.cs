@@ -79,6 +79,8 @@ public class Zoom : MonoBehaviour
 							result++;
 
 						Lock_Unlock.flipCardID = (int)result/2;
+						if(Lock_Unlock.flipCardID == 5)
+							Lock_Unlock.flipCardID = 0;
 
 						if((int)currentUpHalfPressedState == (int)upHalfPressedState.upZoomIn)
 						{
@@ -107,6 +109,8 @@ public class Zoom : MonoBehaviour
 								result++;
 							
 							Lock_Unlock.flipCardID = (int)result/2;
+							if(Lock_Unlock.flipCardID == 5)
+								Lock_Unlock.flipCardID = 0;
 							
 							if ((int)currentDownHalfPressedState == (int)downHalfPressedState.downZoomIn) 
 							{
@@ -152,6 +156,8 @@ public class Zoom : MonoBehaviour
 			result++;
 		
 		Lock_Unlock.flipCardID = (int)result/2;
+		if(Lock_Unlock.flipCardID == 5)
+			Lock_Unlock.flipCardID = 0;
 		
 		// Hides every element except the player carousel and element 2 while the camera moves in
 		// close.
@@ -194,6 +200,8 @@ public class Zoom : MonoBehaviour
 			result++;
 		
 		Lock_Unlock.flipCardID = (int)result/2;
+		if(Lock_Unlock.flipCardID == 5)
+			Lock_Unlock.flipCardID = 0;
 		
 		cameraToMove.transform.position = originalCameraPosition;
 		
@@ -230,6 +238,8 @@ public class Zoom : MonoBehaviour
 			result++;
 		
 		Lock_Unlock.flipCardID = (int)result/2;
+		if(Lock_Unlock.flipCardID == 5)
+			Lock_Unlock.flipCardID = 0;
 		
 		abledAndDisabled[0].SetActive (false);
 		abledAndDisabled[2].SetActive (false);
@@ -269,6 +279,8 @@ public class Zoom : MonoBehaviour
 			result++;
 		
 		Lock_Unlock.flipCardID = (int)result/2;
+		if(Lock_Unlock.flipCardID == 5)
+			Lock_Unlock.flipCardID = 0;
 		
 		cameraToMove.transform.position = originalCameraPosition;
 		

@@ -231,6 +231,14 @@ public class AlbumTests : SceneTest
 		Touch(TouchPhase.Ended, 400, 1060);
 		Assert.Equal(0, upCards[0].transform.localEulerAngles.x);
 		Assert.True(up.enabled);
+
+		// A right swipe turns the carousel from slot 0 toward slot 4; a tap at once, at a yaw
+		// between 324 and 360, zooms onto card 0.
+		Swipe(400, 1000, 100, 0);
+		Tap(400, 1000);
+		Assert.InRange(up.transform.eulerAngles.y, 324, 360);
+		Assert.Equal(new Vector3(0, 185, 85), cam.transform.position);
+		Assert.Same(zoom.texturePlayerZoomIn[0], upCards[0].renderer.material.mainTexture);
 	}
 
 	[Fact]

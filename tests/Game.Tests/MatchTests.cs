@@ -88,15 +88,15 @@ public class MatchTests : SceneTest
 		Host.Run(0.5f);
 		Assert.True(Ball.currVelocity.z > 0);
 		Fly(-2, 6, 1);
-		Host.Run(0.5f);
+		Host.Run(1);
 		Assert.Equal("x2", s.Multiplier.text);
-		Assert.Equal("Score:\n30", Display.text);
+		Assert.Equal("Score:\n44", Display.text);    // 15 + Ceil(2 x 14.4)
 
 		// Past the minion onto the player's own brick.
 		Fly(3, -6, -1);
 		Host.Run(0.5f);
 		Assert.Equal("x1", s.Multiplier.text);
-		Assert.Equal("Score:\n30", Display.text);
+		Assert.Equal("Score:\n44", Display.text);
 		Assert.Equal(bricks - 3, BricksLeft);
 	}
 
@@ -129,11 +129,15 @@ public class MatchTests : SceneTest
 		Host.Frame();
 		Assert.Equal("Match", Application.loadedLevelName);
 
+		// The match ends while a taunt is on screen; the taunt leaves the end message.
 		Play();
+		Ball.currVelocity = new Vector3(6, 0, 0);
+		Shown(t => s.Manager.taunts.Contains(t));
 		Fly(0, -10.5f, -1);
 		Host.Frame();
 		Assert.Equal("GAME OVER", Display.text);
 		Host.Run(8);
+		Assert.Equal("GAME OVER", Display.text);
 		Assert.Equal(new[] { "Match: 0", "Bonus: 0 X 5", "Total: 0", "5715" }, s.End.display.Select(d => d.text));
 		Assert.Equal(5715, PlayerPrefs.GetInt("Score"));
 		Host.Click(400, 895);
