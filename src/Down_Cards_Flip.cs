@@ -75,17 +75,14 @@ public class Down_Cards_Flip : MonoBehaviour
 		
 		if(Input.touchCount > 0)
 		{
-			if(Input.GetTouch(0).position.y < Screen.height * 0.5f)
+			if(Input.GetTouch(0).phase == TouchPhase.Ended)
 			{
-				if(Input.GetTouch(0).phase == TouchPhase.Ended)
+				// The X tilt is cleared on release, while Y and Z are kept.
+				transform.eulerAngles = new Vector3(0,transform.eulerAngles.y,transform.eulerAngles.z);
+				
+				for (int i = 0; i < scriptsToTurnOnAndOff.Length; i++) 
 				{
-					// The X tilt is cleared on release, while Y and Z are kept.
-					transform.eulerAngles = new Vector3(0,transform.eulerAngles.y,transform.eulerAngles.z);
-					
-					for (int i = 0; i < scriptsToTurnOnAndOff.Length; i++) 
-					{
-						scriptsToTurnOnAndOff[i].BroadcastMessage ("On", SendMessageOptions.DontRequireReceiver);
-					}
+					scriptsToTurnOnAndOff[i].BroadcastMessage ("On", SendMessageOptions.DontRequireReceiver);
 				}
 			}
 		}

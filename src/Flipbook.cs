@@ -43,8 +43,9 @@ public class Flipbook : MonoBehaviour {
                     }
                 }
             }
-            if (Input.GetTouch(0).phase == TouchPhase.Ended){//caso o dedo saia da tela
-                // One page turn per touch: fliping is cleared only when the finger lifts.
+            if (Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled){//caso o dedo saia da tela
+                // One page turn per touch: fliping is cleared only when the finger lifts or
+                // the touch is cancelled.
                 fliping = false;//nao gira mais para nao fazer bugs
             }
         }

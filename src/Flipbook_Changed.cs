@@ -67,6 +67,8 @@ public class Flipbook_Changed : MonoBehaviour {
                     }
                 }
             }
+            if (Input.GetTouch(0).phase == TouchPhase.Canceled)
+                fliping = false;
         }
     }
 	
@@ -116,6 +118,6 @@ public class Flipbook_Changed : MonoBehaviour {
         origem.SendMessage("CloseFlipBook");
     }
     void OnGUI(){
-        text = GUI.TextArea(new Rect(10,10,200,100),text,text);
+        text = GUI.TextArea(new Rect(10,10,200,100),text);
     }
 }//Fim class

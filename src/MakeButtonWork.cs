@@ -69,7 +69,8 @@ public class MakeButtonWork : MonoBehaviour
 		audio.volume = newVolume * 0.5f;
 		
 		// Truncates the yaw into 60-degree sectors and rounds odd sectors up, so each 120 degrees
-		// maps to one card: 130° gives sector 2, card 1; 70° gives sector 1, rounded to 2, card 1.
+		// maps to one card: 130° gives sector 2, card 1; 70° gives sector 1, rounded to 2, card 1;
+		// from 300° sector 5 rounds to 6, which is card 0 again.
 		float u = (int)(rotationRef.transform.eulerAngles.y/60);
 		
 		if ((u%2)!=0)
@@ -77,6 +78,8 @@ public class MakeButtonWork : MonoBehaviour
 			u++;
 		}
 		Lock_Unlock.flipCardID = (int)(u/2);
+		if(Lock_Unlock.flipCardID == 3)
+			Lock_Unlock.flipCardID = 0;
 		
 		
 		if ((Input.touchCount > 0) && (Input.GetTouch(0).phase == TouchPhase.Began))

@@ -58,7 +58,7 @@ public class Posing_Changed : MonoBehaviour
 	         // Each clip drives only its part's transform, so parts blend independently; a missing
 	         // clip name fails here.
 	         animation[animClipName].AddMixingTransform(animPart[i]);
-	         animation[animClipName].layer = i;
+	         animation[animClipName].layer = i + 1;
 	        animation[animClipName].wrapMode = WrapMode.ClampForever;
 		}
 	}

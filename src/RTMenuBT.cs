@@ -104,6 +104,6 @@ public class RTMenuBT : MonoBehaviour {
 	 void OnGUI(){
 				
 		// Shows the latest tap distance on screen.
-		text = GUI.TextArea(new Rect(0,0,200,100),text, text);	
+		text = GUI.TextArea(new Rect(0,0,200,100),text);	
 	}
 }

@@ -74,18 +74,15 @@ public class Up_Cards_Flip : MonoBehaviour {
 		//turn on and off rotation scripts
 		if(Input.touchCount > 0)
 		{
-			if(Input.GetTouch(0).position.y > Screen.height*0.5)
+			if(Input.GetTouch(0).phase == TouchPhase.Ended)
 			{
-				if(Input.GetTouch(0).phase == TouchPhase.Ended)
+				// On release the X tilt is cleared, so the flip does not persist and the
+				// paused scripts are resumed.
+				transform.eulerAngles = new Vector3(0,transform.eulerAngles.y,transform.eulerAngles.z);
+				for(int i =0; i< scriptsToTurnOnAndOff.Length; i++)
 				{
-					// On release the X tilt is cleared, so the flip does not persist and the
-					// paused scripts are resumed.
-					transform.eulerAngles = new Vector3(0,transform.eulerAngles.y,transform.eulerAngles.z);
-					for(int i =0; i< scriptsToTurnOnAndOff.Length; i++)
-					{
-						scriptsToTurnOnAndOff[i].BroadcastMessage("On", SendMessageOptions.DontRequireReceiver);
-					}	
-				}
+					scriptsToTurnOnAndOff[i].BroadcastMessage("On", SendMessageOptions.DontRequireReceiver);
+				}	
 			}
 		}	
 	}

@@ -42,7 +42,7 @@ namespace UnityEngine
 
 		public static void Label(Rect position, string text) { shown.Add(text); }
 
-		public static string TextArea(Rect position, string text, GUIStyle style)
+		public static string TextArea(Rect position, string text)
 		{
 			shown.Add(text);
 			return text;

@@ -72,9 +72,10 @@ namespace UnityEngine
 			Call("LateUpdate");
 			foreach (GameObject go in GameObject.all.ToArray())
 				if (go.live && go.camera != null && go.camera.enabled)
-					foreach (Component c in go.components.ToArray())
-						if (c is MonoBehaviour && ((MonoBehaviour)c).enabled)
-							((MonoBehaviour)c).Run("OnPreRender", null);
+					foreach (string message in new[] { "OnPreRender", "OnPostRender" })
+						foreach (Component c in go.components.ToArray())
+							if (c is MonoBehaviour && ((MonoBehaviour)c).enabled)
+								((MonoBehaviour)c).Run(message, null);
 			GUI.shown.Clear();
 			foreach (MonoBehaviour mb in Behaviours())
 				if (mb.enabled && mb.gameObject.live)

@@ -231,6 +231,12 @@ public class AlbumTests : SceneTest
 		Touch(TouchPhase.Ended, 400, 1060);
 		Assert.Equal(0, upCards[0].transform.localEulerAngles.x);
 		Assert.True(up.enabled);
+		// A flip begun in the companion band and released in the top half resumes it too.
+		Touch(TouchPhase.Began, 400, 400);
+		Touch(TouchPhase.Moved, 400, 430, 0, 30);
+		Assert.False(down.enabled);
+		Touch(TouchPhase.Ended, 400, 700);
+		Assert.True(down.enabled);
 
 		// A right swipe turns the carousel from slot 0 toward slot 4; a tap at once, at a yaw
 		// between 324 and 360, zooms onto card 0.
@@ -297,6 +303,12 @@ public class AlbumTests : SceneTest
 		Touch(TouchPhase.Moved, 400, 350, 0, -50);
 		Assert.Equal(50, upCards[2].transform.localEulerAngles.x);
 		Assert.Equal(310, downCards[1].transform.localEulerAngles.x);
+
+		// Past 324 degrees the front slot is card 0 again.
+		down.transform.localEulerAngles = new Vector3(0, 340, 0);
+		Touch(TouchPhase.Began, 400, 400);
+		Touch(TouchPhase.Moved, 400, 420, 0, 20);
+		Assert.Equal(20, downCards[0].transform.localEulerAngles.x);
 	}
 
 	// Play rounds the yaw to the nearest of five 72-degree slots; a yaw just under 360 is slot 0.

@@ -178,6 +178,10 @@ public class MenuTests : SceneTest
 		Assert.Equal(70, menu.rotationRef.transform.eulerAngles.y, 3);
 		Assert.Equal(1, Lock_Unlock.flipCardID);
 		Assert.Equal(0, menu.quadTextos[0].transform.eulerAngles.y);
+		// 330 degrees is nearest the 360 of card 0.
+		Touch(TouchPhase.Moved, 730, 200, 100, 0);
+		Touch(TouchPhase.Ended, 730, 200);
+		Assert.Equal(0, Lock_Unlock.flipCardID);
 
 		Host.Run(7.5f);
 		Assert.False(meteor.IsPlaying("Meteoro"));

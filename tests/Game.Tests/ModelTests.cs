@@ -89,7 +89,7 @@ public class ModelTests : SceneTest
 		Assert.Equal("0Idle", Pose(album));
 		album.SendMessage("AnimationOn");
 		Host.Frame();
-		Assert.Equal("0Arm,10Hip,1Leg", Pose(album));
+		Assert.Equal("0Idle,10Hip,1Arm,2Leg", Pose(album));
 
 		Host.Click(50, 15);
 		Host.Frame();
@@ -200,8 +200,15 @@ public class ModelTests : SceneTest
 	public void EachCameraRendersWithItsOwnFog()
 	{
 		FogSeen world = FogCamera(true), hud = FogCamera(false);
+		var plain = new GameObject("Plain");
+		plain.AddComponent<Camera>();
+		FogSeen scene = plain.AddComponent<FogSeen>();
 		Host.Frame();
 		Assert.True(world.fog);
 		Assert.False(hud.fog);
+		// A camera without OffFog keeps the scene's own fog.
+		RenderSettings.fog = true;
+		Host.Frame();
+		Assert.True(scene.fog);
 	}
 }
