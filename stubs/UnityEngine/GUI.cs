@@ -57,11 +57,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class GUIStyle
-	{
-		// A style named by a string, as the engine looks it up in the skin.
-		public static implicit operator GUIStyle(string str) { return new GUIStyle(); }
-	}
+	public class GUIStyle { }
 
 	public class GUISkin : Object { }
 }
