@@ -207,14 +207,14 @@ public class AlbumBTs : MonoBehaviour
 	void ApllyLanguage()
 	{
 		GameObject changeTextures =GameObject.Find("TexturesToChange");
-		Inicial zero = changeTextures.GetComponent<Inicial> ();
-		ObjGlobal texture = zero.currentLanguage;
+		Inicial language = changeTextures.GetComponent<Inicial> ();
+		ObjGlobal currentTextures = language.currentLanguage;
 		
 		for (int i = 0; i < quadTextos.Length; i++) 
 		{					
 			// textureReference maps each quad to its index in the current language's texture list,
 			// so both arrays must be the same length.
-			quadTextos [i].material.mainTexture = texture.textures [textureReference [i]];
+			quadTextos [i].material.mainTexture = currentTextures.textures [textureReference [i]];
 		}
 	}
 }

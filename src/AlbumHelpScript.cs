@@ -95,12 +95,12 @@ public class AlbumHelpScript : MonoBehaviour
 	void ApllyLanguage()
 	{
 		GameObject changeTextures =GameObject.Find("TexturesToChange");
-		Inicial zero = changeTextures.GetComponent<Inicial> ();
-		ObjGlobal texture = zero.currentLanguage;
+		Inicial language = changeTextures.GetComponent<Inicial> ();
+		ObjGlobal currentTextures = language.currentLanguage;
 		
 		for (int i = 0; i < quadTextos.Length; i++) 
 		{					
-			quadTextos [i].material.mainTexture = texture.textures [textureReference [i]];
+			quadTextos [i].material.mainTexture = currentTextures.textures [textureReference [i]];
 		}
 	}
 }

@@ -48,8 +48,8 @@ public class LeaderBoard : MonoBehaviour
     {
 
 
-        GameObject MunnyAnnotationll = GameObject.Find("TexturesToChange");
-        Inicial language = MunnyAnnotationll.GetComponent<Inicial>();
+        GameObject texturesToChange = GameObject.Find("TexturesToChange");
+        Inicial language = texturesToChange.GetComponent<Inicial>();
         ObjGlobal currentTextures = language.currentLanguage;
 
 

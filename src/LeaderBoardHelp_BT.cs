@@ -64,8 +64,8 @@ public class LeaderBoardHelp_BT : MonoBehaviour
     {
         // Getting language
 
-        GameObject MunnyAnnotationll = GameObject.Find("TexturesToChange");
-        Inicial language = MunnyAnnotationll.GetComponent<Inicial>();
+        GameObject texturesToChange = GameObject.Find("TexturesToChange");
+        Inicial language = texturesToChange.GetComponent<Inicial>();
         ObjGlobal currentTextures = language.currentLanguage;
 
         for (int i = 0; i < quadTextos.Length; i++)
