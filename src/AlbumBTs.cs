@@ -43,7 +43,6 @@ public class AlbumBTs : MonoBehaviour
 		// Casts from Input.mousePosition, which on touch devices follows the first touch, so the
 		// ray matches touch 0.
 		Ray myRay = myCamera.ScreenPointToRay(Input.mousePosition);		
-		Ray myRay2 = myCamera.ScreenPointToRay(Input.mousePosition);
 		RaycastHit hit;
 
 		if(Input.touchCount > 0)

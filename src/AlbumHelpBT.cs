@@ -18,7 +18,6 @@ public class AlbumHelpBT : MonoBehaviour
 	void Update () 
 	{
 		Ray myRay = myCamera.ScreenPointToRay(Input.mousePosition);
-		Ray myRay2 = myCamera.ScreenPointToRay(Input.mousePosition);
 		
 		if(Input.touchCount > 0)
 		{

@@ -17,11 +17,9 @@ public class CollectMenu_BT : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// Nothing uses these rays, so this Update only spends time; the ray and hit serve no
+		// Nothing uses this ray, so this Update only spends time; the ray and hit serve no
 		// purpose.
 		Ray ray = myCamera.ScreenPointToRay(Input.mousePosition);
-		
-		Ray ray2 = myCamera.ScreenPointToRay(Input.mousePosition);
 		
 		RaycastHit hit;
 	}

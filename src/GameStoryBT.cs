@@ -21,7 +21,6 @@ public class GameStoryBT : MonoBehaviour
     void Update()
     {
         Ray ray = myCamera.ScreenPointToRay(Input.mousePosition);
-        Ray ray2 = myCamera.ScreenPointToRay(Input.mousePosition);
         RaycastHit hit;
     }
 

@@ -19,7 +19,6 @@ public class LeaderBoardHelp_BT : MonoBehaviour
     void Update()
     {
         Ray ray = myCamera.ScreenPointToRay(Input.mousePosition);
-        Ray ray2 = myCamera.ScreenPointToRay(Input.mousePosition);
 
         // Where the touch began is saved so that on release a drag can be told apart from a tap.
         if (Input.touchCount > 0)

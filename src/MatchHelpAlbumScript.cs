@@ -61,7 +61,6 @@ public class MatchHelpAlbumScript : MonoBehaviour
     void Update()
     {
         Ray ray = myCamera.ScreenPointToRay(Input.mousePosition);
-        Ray ray2 = myCamera.ScreenPointToRay(Input.mousePosition);
 
         if (Input.touchCount > 0)
         {

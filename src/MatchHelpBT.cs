@@ -18,7 +18,6 @@ public class MatchHelpBT : MonoBehaviour
     void Update()
     {
         Ray ray = myCamera.ScreenPointToRay(Input.mousePosition);
-        Ray ray2 = myCamera.ScreenPointToRay(Input.mousePosition);
         RaycastHit hit;
     }
 

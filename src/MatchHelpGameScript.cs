@@ -56,9 +56,8 @@ public class MatchHelpGameScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The rays are never cast, so touches have no effect.
+        // The ray is never cast, so touches have no effect.
         Ray ray = myCamera.ScreenPointToRay(Input.mousePosition);
-        Ray ray2 = myCamera.ScreenPointToRay(Input.mousePosition);
         RaycastHit hit;
     }
 

@@ -88,9 +88,8 @@ public class MatchHelpMenuScript : MonoBehaviour
 	
 	void Update () 
 	{
-		Ray ray,Rayx;
+		Ray ray;
     	ray = myCamera.ScreenPointToRay(Input.mousePosition);
-    	Rayx = myCamera.ScreenPointToRay(Input.mousePosition);
     	RaycastHit hit;
     	
     	

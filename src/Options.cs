@@ -24,9 +24,8 @@ public class Options : MonoBehaviour
 	
 	void Update () 
 	{
-		Ray ray,Rayx;
+		Ray ray;
     	ray = myCamera.ScreenPointToRay(Input.mousePosition);
-    	Rayx = myCamera.ScreenPointToRay(Input.mousePosition);
     	
     	RaycastHit hit;
 	}

@@ -29,7 +29,6 @@ public class RTMenuBT : MonoBehaviour {
 	void Update () {
 		
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-		Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
 		
 		RaycastHit hit;
 
