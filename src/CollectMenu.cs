@@ -31,7 +31,7 @@ public class CollectMenu : MonoBehaviour {
 		for(int i = 0; i<quadTextos.Length; i++){
 			// textureReference[i] picks the texture for quad i in the current language, so both
 			// arrays must be the same length.
-			quadTextos[i].material.mainTexture = (Texture)myCurrentLanguage.textures[textureReference[i]];
+			quadTextos[i].material.mainTexture = myCurrentLanguage.textures[textureReference[i]];
 		}
 	}
 }

@@ -45,7 +45,7 @@ public class CollectMenu_BT : MonoBehaviour {
 		
 		
 		for(int i = 0; i<quadTextos.Length; i++){
-			quadTextos[i].material.mainTexture = (Texture)myCurrentLanguage.textures[textureReference[i]];
+			quadTextos[i].material.mainTexture = myCurrentLanguage.textures[textureReference[i]];
 		}
 	}
 	

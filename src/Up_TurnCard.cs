@@ -31,7 +31,6 @@ public class Up_TurnCard : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		float test = Mathf.Abs(Camera.main.transform.position.z - usedUpCards[0].transform.position.z);	
 		for(int cards = 0; cards < usedUpCards.Length; cards++)
 		{	
 			// Same sector mapping as the flip script: 36-degree steps, odd rounded up, halved.
@@ -80,8 +79,6 @@ public class Up_TurnCard : MonoBehaviour {
 						usedUpCards[0] = listOfCards[id_01];
 						usedUpCards[1] = listOfCards[id_02];
 						usedUpCards[2] = listOfCards[id_03];
-						
-						Vector2 deltaPosition = Input.GetTouch (0).deltaPosition;
 					}
 
 					if(Input.GetTouch(0).phase == TouchPhase.Ended)

@@ -82,7 +82,7 @@ public class Zoom : MonoBehaviour
 						if(Lock_Unlock.flipCardID == 5)
 							Lock_Unlock.flipCardID = 0;
 
-						if((int)currentUpHalfPressedState == (int)upHalfPressedState.upZoomIn)
+						if(currentUpHalfPressedState == upHalfPressedState.upZoomIn)
 						{
 							PlayerZoomIn ();
 						}
@@ -112,7 +112,7 @@ public class Zoom : MonoBehaviour
 							if(Lock_Unlock.flipCardID == 5)
 								Lock_Unlock.flipCardID = 0;
 							
-							if ((int)currentDownHalfPressedState == (int)downHalfPressedState.downZoomIn) 
+							if (currentDownHalfPressedState == downHalfPressedState.downZoomIn) 
 							{
 								// Marks the player side as zoomed out before the companion zooms
 								// in.
