@@ -35,7 +35,7 @@ public class AlbumBTs : MonoBehaviour
 		loadAnimation[0]["Background_Fade"].speed = 5;
 		loadAnimation[1]["LoadBox_Fade"].speed = 5;
 		currentAudioPlay = audioPlay.Off;
-		ApllyLanguage();
+		ApplyLanguage();
 	}
 	
 	void Update () 
@@ -203,7 +203,7 @@ public class AlbumBTs : MonoBehaviour
 		Application.LoadLevel("Match");
 	}
 
-	void ApllyLanguage()
+	void ApplyLanguage()
 	{
 		GameObject changeTextures =GameObject.Find("TexturesToChange");
 		Inicial language = changeTextures.GetComponent<Inicial> ();

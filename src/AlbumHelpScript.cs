@@ -23,7 +23,7 @@ public class AlbumHelpScript : MonoBehaviour
 		StartCoroutine(AlbumTutorialAnimation(0.5f));
 		// Localised textures are applied in the same frame, while the first tutorial frame is
 		// still hidden.
-		ApllyLanguage ();
+		ApplyLanguage ();
 	}
 	
 	void Update () 
@@ -92,7 +92,7 @@ public class AlbumHelpScript : MonoBehaviour
 	/// Needs a "TexturesToChange" object holding an Inicial component in the scene; otherwise Find
 	/// returns null.
 	/// </summary>
-	void ApllyLanguage()
+	void ApplyLanguage()
 	{
 		GameObject changeTextures =GameObject.Find("TexturesToChange");
 		Inicial language = changeTextures.GetComponent<Inicial> ();

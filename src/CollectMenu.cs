@@ -11,14 +11,14 @@ public class CollectMenu : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		ApllyLanguage();	
+		ApplyLanguage();	
 	}
 	
 	// Update is called once per frame
 	void Update () {
 	}
 	
-	void ApllyLanguage(){
+	void ApplyLanguage(){
 		// Requires an object named TexturesToChange carrying Inicial; without it this Start fails.
 		GameObject textureOBJ = GameObject.Find("TexturesToChange");
 		Inicial texturesComponent = textureOBJ.GetComponent<Inicial>(); 

@@ -11,7 +11,7 @@ public class CollectMenu_BT : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {	
-		ApllyLanguage();
+		ApplyLanguage();
 	}
 	
 	// Update is called once per frame
@@ -34,7 +34,7 @@ public class CollectMenu_BT : MonoBehaviour {
 		enabled = false;
 	}
 	
-	void ApllyLanguage(){
+	void ApplyLanguage(){
 		// Same language lookup as CollectMenu; it needs TexturesToChange present at Start.
 		GameObject textureOBJ = GameObject.Find("TexturesToChange");
 		Inicial texturesComponent = textureOBJ.GetComponent<Inicial>(); 

@@ -28,7 +28,7 @@ public class LeaderBoard : MonoBehaviour
 
     void Start()
     {
-       ApllyLanguage();
+       ApplyLanguage();
 
      
 
@@ -44,7 +44,7 @@ public class LeaderBoard : MonoBehaviour
     /// <summary>
     /// Needs an object named "TexturesToChange" carrying Inicial; if it is missing, this throws.
     /// </summary>
-    void ApllyLanguage()
+    void ApplyLanguage()
     {
 
 

@@ -13,7 +13,7 @@ public class LeaderBoardHelp_BT : MonoBehaviour
 
     void Start()
     {
-        ApllyLanguage();  
+        ApplyLanguage();  
     }
 
     void Update()
@@ -59,7 +59,7 @@ public class LeaderBoardHelp_BT : MonoBehaviour
     /// <summary>
     /// Reads whatever language is set at Start; a later change is not applied.
     /// </summary>
-    void ApllyLanguage()
+    void ApplyLanguage()
     {
         // Getting language
 

@@ -57,7 +57,7 @@ public class MakeButtonWork : MonoBehaviour
 		{
 			Instantiate(texturePrefab, Vector3.zero,Quaternion.identity).name = "TexturesToChange";
 		} 
-		ApllyLanguage();
+		ApplyLanguage();
 		
 		quadTextos[3].material.mainTexture = offButton[0];
 		quadTextos[5].material.mainTexture = offButton[1];
@@ -206,7 +206,7 @@ public class MakeButtonWork : MonoBehaviour
 		menuRotation.SendMessage("MenuRotationOn");
 		meteoro.SendMessage("MeteoroOn");
 	}
-	void ApllyLanguage()
+	void ApplyLanguage()
     {
 		GameObject texturesToChange = GameObject.Find("TexturesToChange");
 		

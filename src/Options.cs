@@ -15,7 +15,7 @@ public class Options : MonoBehaviour
 	
 	void Start () 
 	{
-		ApllyLanguage();
+		ApplyLanguage();
 		
 		// Indices 3 and 5 are hidden after texturing, so quadTextos needs at least six entries.
 		quadTextos[3].renderer.enabled = false;
@@ -34,7 +34,7 @@ public class Options : MonoBehaviour
 	/// Requires a "TexturesToChange" object carrying Inicial; each textureReference[i] picks the
 	/// texture for quadTextos[i], so both arrays must match in length.
 	/// </summary>
-	void ApllyLanguage()
+	void ApplyLanguage()
     {
 		GameObject texturesToChange = GameObject.Find("TexturesToChange");
 		
