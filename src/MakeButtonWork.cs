@@ -71,13 +71,13 @@ public class MakeButtonWork : MonoBehaviour
 		// Truncates the yaw into 60-degree sectors and rounds odd sectors up, so each 120 degrees
 		// maps to one card: 130° gives sector 2, card 1; 70° gives sector 1, rounded to 2, card 1;
 		// from 300° sector 5 rounds to 6, which is card 0 again.
-		float u = (int)(rotationRef.transform.eulerAngles.y/60);
+		float sector = (int)(rotationRef.transform.eulerAngles.y/60);
 		
-		if ((u%2)!=0)
+		if ((sector%2)!=0)
 		{
-			u++;
+			sector++;
 		}
-		Lock_Unlock.flipCardID = (int)(u/2);
+		Lock_Unlock.flipCardID = (int)(sector/2);
 		if(Lock_Unlock.flipCardID == 3)
 			Lock_Unlock.flipCardID = 0;
 		

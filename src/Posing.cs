@@ -86,8 +86,8 @@ public class Posing : MonoBehaviour {
 		
 		// Sways the column five degrees either side of the character's own heading plus the
 		// offset.
-		float houseRot = Mathf.Sin(Time.time)*5 + rotationOffset + transform.eulerAngles.y;
-		column.eulerAngles = new Vector3( column.eulerAngles.x, houseRot, column.eulerAngles.z );
+		float columnRot = Mathf.Sin(Time.time)*5 + rotationOffset + transform.eulerAngles.y;
+		column.eulerAngles = new Vector3( column.eulerAngles.x, columnRot, column.eulerAngles.z );
 		
 	}
 	

@@ -42,9 +42,9 @@ public class Up_TurnCard : MonoBehaviour {
 			}
 			Lock_Unlock.flipCardID = (int) (id/2);
 			
-			int id_01 = Lock_Unlock.flipCardID;
-			int id_02 = (id_01) + 1;
-			int id_03 = (id_01) - 1;
+			int frontID = Lock_Unlock.flipCardID;
+			int nextID = frontID + 1;
+			int previousID = frontID - 1;
 			
 			if(Input.touchCount > 0)
 			{
@@ -55,30 +55,30 @@ public class Up_TurnCard : MonoBehaviour {
 						
 						// Indices wrap over five cards, 0 to 4; card 5 from a yaw near 360 wraps
 						// to 0.
-						if(id_02 > 4)
+						if(nextID > 4)
 						{
-							id_02 = 0;
+							nextID = 0;
 						}
-						if(id_01 > 4)
+						if(frontID > 4)
 						{
-							id_01 = 0;
+							frontID = 0;
 						}
-						if(id_03 == -1)
+						if(previousID == -1)
 						{
-							id_03 = 4;
+							previousID = 4;
 						}
 						
 						// When both wrap to 0, front is forced to 0 and next to 1 so the two slots
 						// differ.
-						if(id_02 == id_01)
+						if(nextID == frontID)
 						{
-							id_01 = 0;
-							id_02 = 1;
+							frontID = 0;
+							nextID = 1;
 						}
 						
-						usedUpCards[0] = listOfCards[id_01];
-						usedUpCards[1] = listOfCards[id_02];
-						usedUpCards[2] = listOfCards[id_03];
+						usedUpCards[0] = listOfCards[frontID];
+						usedUpCards[1] = listOfCards[nextID];
+						usedUpCards[2] = listOfCards[previousID];
 					}
 
 					if(Input.GetTouch(0).phase == TouchPhase.Ended)
